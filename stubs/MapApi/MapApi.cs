@@ -21,10 +21,10 @@ namespace Com.Mapabc.Maps.Api
         private readonly List<MTileLayer> layers = new List<MTileLayer>();
         private MLngLat center = new MLngLat(116.397, 39.908);
         private MTip tip;
+        private int zoom = 10;
         private MLngLat tipAt;
 
         public MMap() { this.Width = 480; this.Height = 640; }
-        public int ZoomLevel { get; private set; } = 10;
         public List<MOverlay> Children { get; } = new List<MOverlay>();
         public event EventHandler<MapEventArgs> ViewportChanged;
         public event EventHandler<MapEventArgs> MapLoaded;
@@ -55,8 +55,8 @@ namespace Com.Mapabc.Maps.Api
         // A pixel of the map, origin top-left, in spherical Mercator at the centre and zoom.
         public MLngLat FromScreenPixelToLngLat(Point pixel)
         {
-            Point c = World(this.center, this.ZoomLevel);
-            return LngLat(new Point(c.X + pixel.X - this.Width / 2, c.Y + pixel.Y - this.Height / 2), this.ZoomLevel);
+            Point c = World(this.center, this.zoom);
+            return LngLat(new Point(c.X + pixel.X - this.Width / 2, c.Y + pixel.Y - this.Height / 2), this.zoom);
         }
 
         // Centres on the overlays' points at the largest zoom at which all fit the map.
@@ -69,7 +69,7 @@ namespace Com.Mapabc.Maps.Api
             {
                 zoom--;
             }
-            this.ZoomLevel = zoom;
+            this.zoom = zoom;
             this.Center = LngLat(new Point((left + right) / 2, (top + bottom) / 2), 0);
         }
 
@@ -83,7 +83,7 @@ namespace Com.Mapabc.Maps.Api
 
         public override string ToString()
         {
-            return "map " + this.Name + ": center " + this.center + ", zoom " + this.ZoomLevel
+            return "map " + this.Name + ": center " + this.center + ", zoom " + this.zoom
                 + "\n  layers: " + string.Join(" ", this.layers.Select(l => l.LayerId))
                 + "\n  overlays: " + string.Join(" ", this.Children.Select(o => o.GetType().Name + "(" + string.Join(";", o.Points) + ")"))
                 + (this.tip == null ? "" : "\n  tip: " + this.tip.Title + " / " + this.tip.ContentText + " at " + this.tipAt);
