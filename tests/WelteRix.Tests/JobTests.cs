@@ -51,10 +51,11 @@ namespace WelteRix.Tests
         public void MapToolMarkerReplacesOverlaysAndIsFittedAtHighestZoom()
         {
             (int code, string[] s) = Play("/Samples/MapTool.xaml", "tap 计算距离", "type CoorsXY 116.1,39.8;116.2,39.9;", "click button2", "back",
-                "tap 添加点标记", "type LngX 116.39", "type LatY 39.9", "click button1");
+                "tap 添加点标记", "type LngX 116.39", "click button1", "type LatY 39.9", "click button1");
             Assert.DoesNotContain("CoorsXY", s[5]);
-            Assert.Contains("center 116.39,39.9, zoom 18\n", s[8]);
-            Assert.Contains("overlays: MMarker(116.39,39.9)\n", s[8]);
+            Assert.StartsWith("click button1\n请输入正确的经纬度!\n", s[7]);
+            Assert.Contains("center 116.39,39.9, zoom 18\n", s[9]);
+            Assert.Contains("overlays: MMarker(116.39,39.9)\n", s[9]);
         }
 
         [Fact]
@@ -68,8 +69,8 @@ namespace WelteRix.Tests
             Assert.Matches("Result: 111[0-9.]+,\n", s[5]);
 
             (code, s) = Play("/Samples/MapTool.xaml", "tap 计算距离", "type CoorsXY 116.1;116.2,39.9", "click button2", "back");
-            Assert.Equal(1, code);
-            Assert.Equal(4, s.Length);
+            Assert.Equal(0, code);
+            Assert.StartsWith("click button2\n请输入正确的经纬度!\n", s[3]);
         }
 
         [Fact]

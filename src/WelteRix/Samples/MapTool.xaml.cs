@@ -48,21 +48,28 @@ namespace WelteRix.Samples
         //地图上添加自定义点标记。
         private void addMarker(object sender, RoutedEventArgs e)
         {
-            // Removes every overlay on the map, including a polyline from Calculate, before the
-            // new marker is added.
-            this.map.Children.Clear();
-            // double.Parse throws on empty or non-numeric text. LngX is longitude and LatY is
-            // latitude.
-            MMarker marker = new MMarker(new MLngLat(double.Parse(LngX.Text), double.Parse(LatY.Text)))
+            try
             {
-                IconURL = "http://code.example/images/lan_1.png",
-                CanShowTip = false
-            };
-            this.map.Children.Add(marker);
-            // The view is centred on the marker first, then fitted to it as the only overlay.
-            this.map.Center = marker.LngLat;
-            MOverlay[] overlay = new MOverlay[] { marker };
-            this.map.SetFitview(overlay);
+                // Removes every overlay on the map, including a polyline from Calculate, before the
+                // new marker is added.
+                this.map.Children.Clear();
+                // double.Parse throws on empty or non-numeric text, which shows the input message.
+                // LngX is longitude and LatY is latitude.
+                MMarker marker = new MMarker(new MLngLat(double.Parse(LngX.Text), double.Parse(LatY.Text)))
+                {
+                    IconURL = "http://code.example/images/lan_1.png",
+                    CanShowTip = false
+                };
+                this.map.Children.Add(marker);
+                // The view is centred on the marker first, then fitted to it as the only overlay.
+                this.map.Center = marker.LngLat;
+                MOverlay[] overlay = new MOverlay[] { marker };
+                this.map.SetFitview(overlay);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("请输入正确的经纬度!");
+            }
         }
 
         private void CalculateDistance(object sender, System.Windows.Input.GestureEventArgs e)
@@ -78,45 +85,52 @@ namespace WelteRix.Samples
 
         private void Calculate(object sender, RoutedEventArgs e)
         {
-            this.map.Children.Clear();
-            MLngLatCollection ltc = new MLngLatCollection();
-            string sxy = CoorsXY.Text;
-            // Input takes the form "lng,lat;lng,lat". For example, "116.1,39.8;116.2,39.9;" splits
-            // into three entries, the last one empty.
-            string[] stra = sxy.Split(';');
-            int length = stra.Length;
-            // A trailing semicolon leaves an empty last entry, which is skipped. An empty entry
-            // anywhere else still reaches double.Parse.
-            if (sxy.EndsWith(";"))
+            try
             {
-                length = length - 1;
+                this.map.Children.Clear();
+                MLngLatCollection ltc = new MLngLatCollection();
+                string sxy = CoorsXY.Text;
+                // Input takes the form "lng,lat;lng,lat". For example, "116.1,39.8;116.2,39.9;" splits
+                // into three entries, the last one empty.
+                string[] stra = sxy.Split(';');
+                int length = stra.Length;
+                // A trailing semicolon leaves an empty last entry, which is skipped. An empty entry
+                // anywhere else still reaches double.Parse.
+                if (sxy.EndsWith(";"))
+                {
+                    length = length - 1;
+                }
+                string[] hold;
+                for (int j = 0; j < length; j++)
+                {
+                    // Only the first two fields are used, as longitude and latitude. A pair without
+                    // a comma makes hold[1] throw, which shows the input message.
+                    hold = stra[j].Split(',');
+                    ltc.Add(new MLngLat(double.Parse(hold[0]), double.Parse(hold[1])));
+                }
+                double[] dt = this.map.CalculateDistance(ltc);
+                // Each value is followed by a comma. For example, values 12.5 and 30 give "12.5,30,".
+                string closeLine = "";
+                for (int i = 0; i < dt.Length; i++)
+                {
+                    closeLine = closeLine + dt[i] + ",";
+                }
+                Result.Text = closeLine;
+                MPolyline ml = new MPolyline();
+                // The same collection measured above is drawn, so the line follows the points in input
+                // order.
+                ml.LngLats = ltc;
+                ml.LineColor = Utilities.HexToColor("#022672");
+                ml.LineThickness = 3;
+                ml.CanShowTip = false;
+                this.map.Children.Add(ml);
+                MOverlay[] overlay = new MOverlay[] { ml };
+                this.map.SetFitview(overlay);
             }
-            string[] hold;
-            for (int j = 0; j < length; j++)
+            catch (Exception)
             {
-                // Only the first two fields are used, as longitude and latitude. A pair without a
-                // comma makes hold[1] throw.
-                hold = stra[j].Split(',');
-                ltc.Add(new MLngLat(double.Parse(hold[0]), double.Parse(hold[1])));
+                MessageBox.Show("请输入正确的经纬度!");
             }
-            double[] dt = this.map.CalculateDistance(ltc);
-            // Each value is followed by a comma. For example, values 12.5 and 30 give "12.5,30,".
-            string closeLine = "";
-            for (int i = 0; i < dt.Length; i++)
-            {
-                closeLine = closeLine + dt[i] + ",";
-            }
-            Result.Text = closeLine;
-            MPolyline ml = new MPolyline();
-            // The same collection measured above is drawn, so the line follows the points in input
-            // order.
-            ml.LngLats = ltc;
-            ml.LineColor = Utilities.HexToColor("#022672");
-            ml.LineThickness = 3;
-            ml.CanShowTip = false;
-            this.map.Children.Add(ml);
-            MOverlay[] overlay = new MOverlay[] { ml };
-            this.map.SetFitview(overlay);
         }
 
         private void LngLatToContainerPixel(object sender, System.Windows.Input.GestureEventArgs e)
