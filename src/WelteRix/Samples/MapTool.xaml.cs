@@ -63,8 +63,7 @@ namespace WelteRix.Samples
                 this.map.Children.Add(marker);
                 // The view is centred on the marker first, then fitted to it as the only overlay.
                 this.map.Center = marker.LngLat;
-                MOverlay[] overlay = new MOverlay[] { marker };
-                this.map.SetFitview(overlay);
+                this.map.SetFitview(new MOverlay[] { marker });
             }
             catch (Exception)
             {
@@ -124,8 +123,7 @@ namespace WelteRix.Samples
                 ml.LineThickness = 3;
                 ml.CanShowTip = false;
                 this.map.Children.Add(ml);
-                MOverlay[] overlay = new MOverlay[] { ml };
-                this.map.SetFitview(overlay);
+                this.map.SetFitview(new MOverlay[] { ml });
             }
             catch (Exception)
             {
@@ -150,8 +148,7 @@ namespace WelteRix.Samples
             // shows the input message.
             try
             {
-                string pos = Pixel.Text;
-                string[] poslist = pos.Split(',');
+                string[] poslist = Pixel.Text.Split(',');
                 MLngLat ll = this.map.FromScreenPixelToLngLat(new Point(double.Parse(poslist[0]), double.Parse(poslist[1])));
                 LngLat.Text = ll.LngX.ToString() + "," + ll.LatY.ToString();
             }
