@@ -109,12 +109,12 @@ namespace WelteRix.Samples
                 }
                 double[] dt = this.map.CalculateDistance(ltc);
                 // Each value is followed by a comma. For example, values 12.5 and 30 give "12.5,30,".
-                string closeLine = "";
+                string distanceText = "";
                 for (int i = 0; i < dt.Length; i++)
                 {
-                    closeLine = closeLine + dt[i] + ",";
+                    distanceText = distanceText + dt[i] + ",";
                 }
-                Result.Text = closeLine;
+                Result.Text = distanceText;
                 MPolyline ml = new MPolyline();
                 // The same collection measured above is drawn, so the line follows the points in input
                 // order.
